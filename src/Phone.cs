@@ -447,9 +447,19 @@ namespace PhoenixService
             }
             return (retVal == 1);
         }
+        /// <summary>
+        /// Returns the ID of the cell that serves the phone, as decimal text, or an empty string when
+        /// the radio reports no cell.
+        /// </summary>
         public static string GetCellID()
         {
-            return "";
+            string retVal = "";
+            int cellID;
+            if (PhoneRadio.GetServingCellID(out cellID))
+            {
+                retVal = cellID.ToString();
+            }
+            return retVal;
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Win32;
 using Xunit;
 
@@ -54,6 +55,16 @@ namespace PhoenixService.Tests
             Assert.Equal(0, Phone.RetrieveBroadcastRepetitions());
             Assert.False(Phone.IsHardReset());
             Assert.False(Phone.IsWipeStorageCard());
+        }
+
+        [Fact]
+        public void CellIDComesFromTheRadioOrIsEmpty()
+        {
+            Environment.SetEnvironmentVariable("PHONE_CELL_ID", "31337");
+            Assert.Equal("31337", Phone.GetCellID());
+
+            Environment.SetEnvironmentVariable("PHONE_CELL_ID", null);
+            Assert.Equal("", Phone.GetCellID());
         }
     }
 }
