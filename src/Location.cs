@@ -48,8 +48,8 @@ namespace PhoenixService
         }
         /// <summary>
         /// Tries Wi-Fi positioning first and falls back to IP lookup only when that fails. If both
-        /// fail, the coordinates become "0.0". Any exception is shown in a message box, and fields
-        /// not yet set keep their earlier values.
+        /// fail, the coordinates become "0.0" and IpLocation false. Any exception is shown in a
+        /// message box, and fields not yet set keep their earlier values.
         /// </summary>
         public void locate()
         {
@@ -90,6 +90,7 @@ namespace PhoenixService
                     {
                         latitude = "0.0";
                         longitude = "0.0";
+                        ipLocation = false;
                     }
                 }
             }

@@ -13,7 +13,7 @@ namespace PhoenixService
     {
         /// <summary>
         /// Writes the return message as a registry string. Registry and argument errors are shown
-        /// in a message box rather than thrown, so they never reach the caller.
+        /// in a message box rather than thrown, and the method then returns false.
         /// </summary>
         public static bool StoreMessage(string message)
         {
@@ -27,6 +27,7 @@ namespace PhoenixService
                    Microsoft.Win32.RegistryValueKind.String);
                 phoenixKey.Close();
                 software.Close();
+                return true;
             }
             catch (System.Security.SecurityException e)
             {
@@ -55,7 +56,7 @@ namespace PhoenixService
             {
                 MessageBox.Show(e.Message, "Unauthorized Access BException");
             }
-            return true;
+            return false;
         }
 
         /// <summary>
